@@ -31,6 +31,7 @@ namespace WebApplication1.Controllers
 
         public ActionResult Menu()
         {
+            if (Session["login"] == null) return RedirectToAction("Index");
             ViewBag.Message = "Your contact page.";
 
             return View();
@@ -64,7 +65,7 @@ namespace WebApplication1.Controllers
 
             if (wasFound)
             {
-                ViewBag.login = true;
+                Session["login"] = true;
                 return RedirectToAction("Menu", "Home");
             }
                 
